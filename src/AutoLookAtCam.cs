@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class AutoLookAtCam : MonoBehaviour 
+{
+	Transform myTransform;
+	Transform camTransform;
+
+	Vector3 lookPos;
+	float yAngel;
+
+	void Start () {
+	
+		myTransform = this.transform;
+		if(Camera.main != null)
+			camTransform = Camera.main.transform;
+		lookPos = new Vector3();
+	}
+	
+	void Update () {
+	
+		if(myTransform != null && camTransform != null)
+		{
+			lookPos = camTransform.position;			
+			// Dropping y keeps only the horizontal direction to the camera, so turning is about
+			// the vertical axis.
+			lookPos.y = 0;
+			yAngel = UsefulMath.angleAroundAxis( Vector3.forward , lookPos , Vector3.up);
+			myTransform.rotation = Quaternion.Euler(myTransform.rotation.x, yAngel, myTransform.rotation.z);
+		}
+		
+	}
+}
