@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The game's shared state: the data of each server reply, and the events raised when one lands.
+/// </summary>
+public class GameData
+{
+	private static GameData instance;
+
+	public StageRewardData stageRewardData;
+	public StageNormalRewardData stageNormalRewardData;
+	public StageAllStarRewardData stageAllStarRewardData;
+	public StageSweepCheckData stageSweepCheckData;
+	public StageSweepExecuteData stageSweepExecuteData;
+
+	private Dictionary<int, EventWithNoArgs> events = new Dictionary<int, EventWithNoArgs>();
+
+	public static GameData singleTon()
+	{
+		if (instance == null)
+		{
+			instance = new GameData();
+		}
+		return instance;
+	}
+
+	public void registerEvent(int pCmd, EventWithNoArgs pEvent)
+	{
+		EventWithNoArgs tEvent;
+		events.TryGetValue(pCmd, out tEvent);
+		events[pCmd] = tEvent + pEvent;
+	}
+
+	public void unregisterEvent(int pCmd, EventWithNoArgs pEvent)
+	{
+		EventWithNoArgs tEvent;
+		if (events.TryGetValue(pCmd, out tEvent))
+		{
+			events[pCmd] = tEvent - pEvent;
+		}
+	}
+
+	/// <summary>
+	/// Runs the listeners of pCmd; with none registered nothing happens.
+	/// </summary>
+	public void callEvent(int pCmd)
+	{
+		EventWithNoArgs tEvent;
+		if (events.TryGetValue(pCmd, out tEvent) && tEvent != null)
+		{
+			tEvent();
+		}
+	}
+}

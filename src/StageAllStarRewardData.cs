@@ -1,0 +1,6 @@
+public class StageAllStarRewardData
+{
+	public int chapterID;
+	public long gold;
+	public long diamond;
+}

@@ -1,0 +1,6 @@
+public class StageNormalRewardData
+{
+	public int stageID;
+	public long gold;
+	public long exp;
+}

@@ -1,0 +1,6 @@
+public class StageSweepCheckData
+{
+	public int stageID;
+	public int sweepTimes;
+	public int resetCost;
+}
