@@ -13,6 +13,10 @@ public class GameData
 	public StageSweepCheckData stageSweepCheckData;
 	public StageSweepExecuteData stageSweepExecuteData;
 
+	public bool isInGame;
+	public GameManager currentGame;
+	public SoundManager currentSoundMgr;
+
 	private Dictionary<int, EventWithNoArgs> events = new Dictionary<int, EventWithNoArgs>();
 
 	public static GameData singleTon()

@@ -59,6 +59,7 @@ public class HeroStandBy : MonoBehaviour
 				}
 			}
 		}
+		base.StartCoroutine(this.randomAction((float)UnityEngine.Random.Range(8, 16)));
 	}
 	private void Update()
 	{

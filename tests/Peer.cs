@@ -45,6 +45,21 @@ class Peer
 		return (BinaryPrimitives.ReadInt32BigEndian(head.AsSpan(4)), BinaryPrimitives.ReadInt64BigEndian(head.AsSpan(8)), BinaryPrimitives.ReadInt32BigEndian(head.AsSpan(16)), dataLength, json);
 	}
 
+	/// <summary>Empties the scene that earlier tests left.</summary>
+	public static void clear()
+	{
+		foreach (GameObject go in GameObject.all.ToArray()) UnityEngine.Object.Destroy(go);
+		MonoBehaviour.step(0);
+	}
+
+	/// <summary>Runs frames of 1/30 s for that long.</summary>
+	public static void wait(float seconds)
+	{
+		for (int i = 0; i < Math.Round(seconds * 30); i++) MonoBehaviour.step(1 / 30f);
+	}
+
+	public static T open<T>(string name) where T : Component => (T)Scene.open(typeof(T), name);
+
 	/// <summary>Runs frames of 1/30 s until done() holds, for at most five seconds.</summary>
 	public static void run(Func<bool> done)
 	{

@@ -15,6 +15,22 @@ namespace UnityEngine
 		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public Renderer renderer { get { return GetComponent<Renderer>(); } }
+		public Camera camera { get { return GetComponent<Camera>(); } }
+
+		/// <summary>
+		/// A copy for Instantiate; a renderer's material is copied with it.
+		/// </summary>
+		internal virtual Component copy()
+		{
+			Component c = (Component)MemberwiseClone();
+			Renderer r = c as Renderer;
+			if (r != null && r.material != null)
+			{
+				r.material = r.material.copy();
+			}
+			return c;
+		}
 
 		public T GetComponent<T>() where T : Component
 		{
@@ -95,13 +111,22 @@ namespace UnityEngine
 		private static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		internal bool awoken;
 		private bool started;
-		private readonly List<Routine> routines = new List<Routine>();
+		private List<Routine> routines = new List<Routine>();
 
 		private class Routine
 		{
 			public IEnumerator body;
 			public int frame;
 			public double until;
+		}
+
+		internal override Component copy()
+		{
+			MonoBehaviour m = (MonoBehaviour)base.copy();
+			m.awoken = false;
+			m.started = false;
+			m.routines = new List<Routine>();
+			return m;
 		}
 
 		private bool live { get { return !destroyed && enabled && gameObject.activeInHierarchy; } }

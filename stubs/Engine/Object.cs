@@ -48,6 +48,33 @@ namespace UnityEngine
 			destroyed = true;
 		}
 
+		/// <summary>
+		/// Clones a GameObject with its children and components; references inside the clone point
+		/// at the clone's own objects, and its scripts wake as it enters the scene.
+		/// </summary>
+		public static Object Instantiate(Object original)
+		{
+			Dictionary<object, object> map = new Dictionary<object, object>();
+			GameObject copy = ((GameObject)original).cloneTree(map);
+			copy.name = original.name + "(Clone)";
+			foreach (object o in map.Values)
+			{
+				foreach (FieldInfo f in o.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+				{
+					object v = f.GetValue(o);
+					if (v != null && map.ContainsKey(v) && f.DeclaringType.IsSubclassOf(typeof(MonoBehaviour)))
+					{
+						f.SetValue(o, map[v]);
+					}
+				}
+			}
+			if (copy.activeInHierarchy)
+			{
+				copy.scriptsInTree().FindAll(m => m.gameObject.activeInHierarchy).ForEach(m => m.activate());
+			}
+			return copy;
+		}
+
 		public static bool operator ==(Object a, Object b)
 		{
 			bool aLive = (object)a != null && !a.destroyed;
@@ -87,6 +114,10 @@ namespace UnityEngine
 		public int layer;
 		public string tag = "Untagged";
 		private bool active = true;
+		/// <summary>
+		/// A prefab loaded by Resources: outside the scene, its scripts never run.
+		/// </summary>
+		internal bool asset;
 
 		public GameObject() : this("New Game Object")
 		{
@@ -101,7 +132,7 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return active; } }
-		public bool activeInHierarchy { get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+		public bool activeInHierarchy { get { return active && !destroyed && !asset && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
 		private Component attach(Component c)
 		{
@@ -115,8 +146,18 @@ namespace UnityEngine
 			return (T)AddComponent(typeof(T));
 		}
 
+		/// <summary>
+		/// Adds the components that t requires first; a script wakes at once on an active object.
+		/// </summary>
 		public Component AddComponent(Type t)
 		{
+			foreach (RequireComponent required in t.GetCustomAttributes(typeof(RequireComponent), true))
+			{
+				if (GetComponent(required.type) == null)
+				{
+					AddComponent(required.type);
+				}
+			}
 			Component c = attach((Component)Activator.CreateInstance(t));
 			MonoBehaviour m = c as MonoBehaviour;
 			if (m != null && activeInHierarchy)
@@ -190,6 +231,31 @@ namespace UnityEngine
 					((MonoBehaviour)c).call(methodName, arg);
 				}
 			}
+		}
+
+		internal GameObject cloneTree(Dictionary<object, object> map)
+		{
+			GameObject copy = new GameObject(name);
+			copy.tag = tag;
+			copy.layer = layer;
+			copy.active = active;
+			copy.transform.localPosition = transform.localPosition;
+			copy.transform.localRotation = transform.localRotation;
+			copy.transform.localScale = transform.localScale;
+			map[this] = copy;
+			map[transform] = copy.transform;
+			foreach (Component c in components)
+			{
+				if (c != transform)
+				{
+					map[c] = copy.attach(c.copy());
+				}
+			}
+			foreach (Transform child in transform.children)
+			{
+				child.gameObject.cloneTree(map).transform.parent = copy.transform;
+			}
+			return copy;
 		}
 
 		internal override void destroyNow()

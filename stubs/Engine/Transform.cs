@@ -1,4 +1,5 @@
-// Stand-in for Unity's Transform (the engine is not here): the parent and children of an object.
+// Stand-in for Unity's Transform (the engine is not here): the parent and children of an object and
+// its local position, rotation and scale; world values compose through the parents.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -7,6 +8,9 @@ namespace UnityEngine
 	{
 		internal readonly List<Transform> children = new List<Transform>();
 		private Transform mParent;
+		public Vector3 localPosition;
+		public Quaternion localRotation = Quaternion.identity;
+		public Vector3 localScale = Vector3.one;
 
 		public Transform parent
 		{
@@ -23,6 +27,28 @@ namespace UnityEngine
 					value.children.Add(this);
 				}
 			}
+		}
+
+		public Vector3 position
+		{
+			get { return parent == null ? localPosition : parent.position + parent.rotation * localPosition; }
+			set { localPosition = parent == null ? value : parent.rotation.inverse * (value - parent.position); }
+		}
+
+		public Quaternion rotation
+		{
+			get { return parent == null ? localRotation : parent.rotation * localRotation; }
+			set { localRotation = parent == null ? value : parent.rotation.inverse * value; }
+		}
+
+		public void Rotate(float xAngle, float yAngle, float zAngle)
+		{
+			localRotation = localRotation * Quaternion.Euler(xAngle, yAngle, zAngle);
+		}
+
+		public override string ToString()
+		{
+			return "Transform position " + position + " rotation " + rotation + " scale " + localScale;
 		}
 	}
 }
