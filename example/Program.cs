@@ -1,5 +1,7 @@
-// The host's part, in place of Unity's player: sets up a main camera and the game's start, then
-// reads commands from standard input: open, set, send, wait and show (see the README).
+// The host's part, in place of Unity's player: sets up a main camera and the game's start with the
+// server's address (with none given, a GameServer stand-in on a free loopback port), runs frames
+// until the player's data has come, then reads commands from standard input: open, set, send, wait
+// and show (see the README).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -10,13 +12,17 @@ using UnityEngine;
 
 public class Program
 {
+	/// <summary>
+	/// The event screens that the hub holds, by entry, as the game's scene has them.
+	/// </summary>
+	private static readonly Dictionary<int, string> hubScreens = new Dictionary<int, string> { { 2, "GoldTreeScene" }, { 5, "DeclareWarScene" } };
+
 	public static void Main(string[] args)
 	{
-		GameObject camera = new GameObject("Main Camera");
-		camera.tag = "MainCamera";
-		camera.AddComponent<Camera>();
-		Scene.open(typeof(GameStart), "GameStart");
-		wait(0.1f);
+		string ip = args.Length > 1 ? args[0] : "127.0.0.1";
+		int port = args.Length > 1 ? int.Parse(args[1]) : new GameServer().port;
+		GameData data = GameData.singleTon();
+		Console.WriteLine(start(ip, port) ? "player data from " + ip + ":" + port + ": gold " + data.playerData.gold + ", level " + data.playerData.playerLevel + ", " + data.playerHeroData.Count + " heroes, " + data.arrangeData.Count + " in formation, " + data.playerSkillData.Count + " skills, " + data.playerTaskData.Count + " tasks" : "no player data from " + ip + ":" + port);
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
@@ -50,6 +56,7 @@ public class Program
 			wait(float.Parse(w[1], CultureInfo.InvariantCulture));
 			break;
 		case "show":
+			Console.WriteLine("loaded level: " + Application.loadedLevelName);
 			foreach (GameObject go in GameObject.all.Where(g => g.transform.parent == null).ToList())
 			{
 				show(go, "");
@@ -64,9 +71,34 @@ public class Program
 	}
 
 	/// <summary>
+	/// Sets up a main camera and the game's start with the server's address, and runs frames until
+	/// the player's data and the hub's checks have come, for at most ten seconds.
+	/// </summary>
+	public static bool start(string ip, int port)
+	{
+		GameObject camera = new GameObject("Main Camera");
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>();
+		GameObject startObject = new GameObject("GameStart");
+		startObject.SetActive(false);
+		GameStart start = (GameStart)Scene.open(typeof(GameStart), "GameStart");
+		start.serverIP = ip;
+		start.serverPort = port;
+		startObject.SetActive(true);
+		GameData data = GameData.singleTon();
+		data.activityDeclareWarCheckData = null;
+		DateTime deadline = DateTime.Now.AddSeconds(10);
+		while (data.activityDeclareWarCheckData == null && DateTime.Now < deadline)
+		{
+			wait(1 / 30f);
+		}
+		return data.activityDeclareWarCheckData != null;
+	}
+
+	/// <summary>
 	/// A scene object holding script type; a NAME of Parent/Child puts it under the object Parent.
 	/// </summary>
-	private static Component open(string type, string name)
+	public static Component open(string type, string name)
 	{
 		Type t = Scene.findType(type);
 		if (t == null || !t.IsSubclassOf(typeof(Component)))
@@ -75,12 +107,37 @@ public class Program
 		}
 		int slash = name.LastIndexOf('/');
 		Component c = Scene.open(t, name.Substring(slash + 1));
+		if (c is ActivityManager)
+		{
+			layOutHub((ActivityManager)c);
+		}
 		if (slash > 0)
 		{
 			c.transform.parent = GameObject.all.First(g => g.name == name.Substring(0, slash)).transform;
 		}
 		Console.WriteLine("opened " + c.name);
 		return c;
+	}
+
+	/// <summary>
+	/// As the hub's scene is laid out: its entries are children of the table, and the event screens
+	/// stand at their entries, inactive until chosen.
+	/// </summary>
+	private static void layOutHub(ActivityManager hub)
+	{
+		foreach (GameObject badge in hub.notifications)
+		{
+			badge.transform.parent.parent = hub.activityTable.table.transform;
+		}
+		foreach (KeyValuePair<int, string> screen in hubScreens)
+		{
+			GameObject go = new GameObject(screen.Value);
+			go.SetActive(false);
+			Scene.open(Scene.findType(screen.Value), screen.Value);
+			go.transform.parent = hub.activities[screen.Key].transform.parent;
+			UnityEngine.Object.Destroy(hub.activities[screen.Key]);
+			hub.activities[screen.Key] = go;
+		}
 	}
 
 	public static void wait(float seconds)
@@ -95,7 +152,7 @@ public class Program
 	/// <summary>
 	/// The n-th component of that type (TYPE#n, from 0) in scene order.
 	/// </summary>
-	private static Component find(string typeAndIndex)
+	public static Component find(string typeAndIndex)
 	{
 		string[] parts = typeAndIndex.Split('#');
 		List<Component> found = new List<Component>();
@@ -230,6 +287,11 @@ public class Program
 		foreach (Component c in go.transform.GetComponentsInChildren<Component>().Where(c => c.gameObject == go))
 		{
 			string state = c.ToString();
+			Transform t = c as Transform;
+			if (t != null && t.position.Equals(Vector3.zero) && t.rotation.Equals(Quaternion.identity) && t.localScale.Equals(Vector3.one))
+			{
+				continue;
+			}
 			Console.WriteLine(indent + "  - " + (state == go.name ? c.GetType().Name : state));
 		}
 		foreach (Transform child in children(go))

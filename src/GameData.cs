@@ -13,9 +13,34 @@ public class GameData
 	public StageSweepCheckData stageSweepCheckData;
 	public StageSweepExecuteData stageSweepExecuteData;
 
+	public PlayerData playerData;
+	public List<PlayerHero> playerHeroData;
+	public PlayerContributionData playerContributionData;
+	public List<ArrangeHero> arrangeData;
+	public List<PlayerSkill> playerSkillData;
+	public List<PlayerTask> playerTaskData;
+
+	public ActivityGoldTreeCheckData activityGoldTreeCheckData;
+	public ActivityGoldTreeExecuteData activityGoldTreeExecuteData;
+	public ActivityDeclareWarCheckData activityDeclareWarCheckData;
+	public ActivityDeclareWarExecuteData activityDeclareWarExecuteData;
+	public ActivityShootRewardCheckData activityShootRewardCheckData;
+
+	// The hub's badges: set by the check replies; shoot and visit belong to events outside these files.
+	public bool hasShakeTime;
+	public bool hasShootTime;
+	public bool hasVisitTime;
+	public bool hasWarToDeclare;
+	public bool hasMoreWine;
+
 	public bool isInGame;
+	public bool isInActivity;
+	public int activityIndex;
 	public GameManager currentGame;
 	public SoundManager currentSoundMgr;
+	public SceneManager currentSceneMgr;
+	public NetworkManager currentNetworkMgr;
+	public ActivityManager currentActivityMgr;
 
 	private Dictionary<int, EventWithNoArgs> events = new Dictionary<int, EventWithNoArgs>();
 

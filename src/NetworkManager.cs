@@ -14,6 +14,12 @@ public class NetworkManager : MonoBehaviour, SocketClassListener
 	private static NetworkManager instance;
 	private static Dictionary<int, BaseHandler> handlers = new Dictionary<int, BaseHandler>
 	{
+		{ CommandName.playerData, new PlayerDataHandler() },
+		{ CommandName.playerHeroData, new PlayerDataHandler() },
+		{ CommandName.playerContributionData, new PlayerDataHandler() },
+		{ CommandName.arrangeData, new PlayerDataHandler() },
+		{ CommandName.playerSkillData, new PlayerDataHandler() },
+		{ CommandName.playerTaskData, new PlayerDataHandler() },
 		{ CommandName.StageRewardData, new StageRewardDataHandler() },
 		{ CommandName.StageNormalRewardData, new StageNormalRewardDataHandler() },
 		{ CommandName.StageAllStarRewardData, new StageAllStarRewardDataHandler() },
@@ -22,6 +28,10 @@ public class NetworkManager : MonoBehaviour, SocketClassListener
 		{ CommandName.StageResetSweepData, new StageResetSweepDataHandler() },
 		{ CommandName.StageResetChallengeData, new StageResetChallengeDataHandler() },
 		{ CommandName.StageTakeRewardData, new StageTakeRewardDataHandler() },
+		{ CommandName.ActivityGoldTreeCheckData, new ActivityGoldTreeCheckDataHandler() },
+		{ CommandName.ActivityGoldTreeExecuteData, new ActivityGoldTreeExecuteDataHandler() },
+		{ CommandName.ActivityDeclareWarCheckData, new ActivityDeclareWarCheckDataHandler() },
+		{ CommandName.ActivityDeclareWarExecuteData, new ActivityDeclareWarExecuteDataHandler() },
 	};
 
 	private SocketClass socket;

@@ -211,3 +211,19 @@ namespace UnityEngine
 		}
 	}
 }
+
+namespace UnityEngine
+{
+	/// <summary>
+	/// There are no scenes here: loading one records its name.
+	/// </summary>
+	public static class Application
+	{
+		public static string loadedLevelName;
+
+		public static void LoadLevel(string name)
+		{
+			loadedLevelName = name;
+		}
+	}
+}

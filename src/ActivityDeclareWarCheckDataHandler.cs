@@ -1,0 +1,25 @@
+public class ActivityDeclareWarCheckDataHandler : BaseHandler
+{
+	public static void requestActivityDeclareWarCheckData()
+	{
+		NetworkManager.send(createRequest(CommandName.ActivityDeclareWarCheckData));
+	}
+
+	/// <summary>
+	/// Stores the state and sets the hub's flag when a war can be declared, then raises the event.
+	/// </summary>
+	public override void handleJson(int tCmd, string tJsonData)
+	{
+		JSONObject jSONObject = new JSONObject();
+		jSONObject.ParseJson(tJsonData);
+		storeCheck(jSONObject);
+		GameData.singleTon().callEvent(tCmd);
+	}
+
+	public static void storeCheck(JSONObject pJson)
+	{
+		ActivityDeclareWarCheckData tData = ActivityDataParser.parseActivityDeclareWarCheckData(pJson);
+		GameData.singleTon().activityDeclareWarCheckData = tData;
+		GameData.singleTon().hasWarToDeclare = tData.state == 1103;
+	}
+}

@@ -1,0 +1,4 @@
+public class ActivityGoldTreeExecuteData
+{
+	public long rewardGold;
+}

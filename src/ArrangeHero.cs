@@ -1,0 +1,7 @@
+/// <summary>
+/// A hero in a formation seat.
+/// </summary>
+public class ArrangeHero
+{
+	public int heroId;
+}

@@ -1,0 +1,6 @@
+public enum FortuneType
+{
+	gold,
+	contribution,
+	sp
+}

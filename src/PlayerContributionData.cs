@@ -1,0 +1,4 @@
+public class PlayerContributionData
+{
+	public long currentContribution;
+}

@@ -1,0 +1,6 @@
+public class PlayerData
+{
+	public long gold;
+	public int playerLevel;
+	public long skillSpoint;
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+public class PlayerHeroData
+{
+	/// <summary>
+	/// The player's hero of that id, or null.
+	/// </summary>
+	public static PlayerHero getPlayerHeroData(List<PlayerHero> pHeroes, int pHeroId)
+	{
+		return pHeroes.Find(tHero => tHero.heroId == pHeroId);
+	}
+}

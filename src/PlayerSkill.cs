@@ -1,0 +1,6 @@
+public class PlayerSkill
+{
+	public long id;
+	public int skillID;
+	public int skillLevel;
+}

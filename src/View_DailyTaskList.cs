@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// The daily tasks, a line each, marked when new.
+/// </summary>
+public class View_DailyTaskList : BaseView
+{
+	public UITable table;
+
+	public void initView()
+	{
+		foreach (PlayerTask tTask in GameData.singleTon().playerTaskData.FindAll(tTask => tTask.showType == TaskShowType.dataTask))
+		{
+			UILabel tLine = new GameObject("task" + tTask.taskId).AddComponent<UILabel>();
+			tLine.transform.parent = table.transform;
+			tLine.text = tTask.name + (tTask.isNew ? " [FF0000]NEW" : "");
+		}
+		table.repositionNow = true;
+	}
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// A tip or error popup: one line of text.
+/// </summary>
+public class View_Tip : BaseView
+{
+	public UILabel labelTip;
+}
