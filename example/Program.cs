@@ -15,7 +15,7 @@ public class Program
 	/// <summary>
 	/// The event screens that the hub holds, by entry, as the game's scene has them.
 	/// </summary>
-	private static readonly Dictionary<int, string> hubScreens = new Dictionary<int, string> { { 2, "GoldTreeScene" }, { 5, "DeclareWarScene" } };
+	private static readonly Dictionary<int, string> hubScreens = new Dictionary<int, string> { { 2, "GoldTreeScene" }, { 5, "DeclareWarScene" }, { 6, "CookScene" }, { 7, "DemandScene" }, { 8, "MarryScene" } };
 
 	public static void Main(string[] args)
 	{
@@ -133,11 +133,30 @@ public class Program
 		{
 			GameObject go = new GameObject(screen.Value);
 			go.SetActive(false);
-			Scene.open(Scene.findType(screen.Value), screen.Value);
+			DemandScene demand = Scene.open(Scene.findType(screen.Value), screen.Value) as DemandScene;
+			if (demand != null)
+			{
+				demand.rewards = trim(demand.rewards, 5);
+				demand.multiSign = trim(demand.multiSign, 3);
+			}
 			go.transform.parent = hub.activities[screen.Key].transform.parent;
 			UnityEngine.Object.Destroy(hub.activities[screen.Key]);
 			hub.activities[screen.Key] = go;
 		}
+	}
+
+	/// <summary>
+	/// The first count entries of a filled array, the holders of the others removed: the contribution
+	/// screen has 5 slots and 3 multiple signs.
+	/// </summary>
+	private static T[] trim<T>(T[] entries, int count)
+	{
+		foreach (T entry in entries.Skip(count))
+		{
+			GameObject go = entry as GameObject ?? (entry as Component).gameObject;
+			UnityEngine.Object.Destroy(go.transform.parent.gameObject);
+		}
+		return entries.Take(count).ToArray();
 	}
 
 	public static void wait(float seconds)
@@ -288,7 +307,7 @@ public class Program
 		{
 			string state = c.ToString();
 			Transform t = c as Transform;
-			if (t != null && t.position.Equals(Vector3.zero) && t.rotation.Equals(Quaternion.identity) && t.localScale.Equals(Vector3.one))
+			if (t != null && t.localPosition.Equals(Vector3.zero) && t.localRotation.Equals(Quaternion.identity) && t.localScale.Equals(Vector3.one))
 			{
 				continue;
 			}

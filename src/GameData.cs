@@ -25,6 +25,16 @@ public class GameData
 	public ActivityDeclareWarCheckData activityDeclareWarCheckData;
 	public ActivityDeclareWarExecuteData activityDeclareWarExecuteData;
 	public ActivityShootRewardCheckData activityShootRewardCheckData;
+	public ActivityCookCheckData activityCookCheckData;
+	public ActivityCookExecuteData activityCookExecuteData;
+	public ActivityDemandCheckData activityDemandCheckData;
+	public ActivityDemandResultData activityDemandResultData;
+	public ActivityDemandExecuteData activityDemandExecuteData;
+	public ActivityMarryCheckData activityMarryCheckData;
+	public ActivityMarryExecuteData activityMarryExecuteData;
+
+	private List<HeroData> mHeroPrototype;
+	private List<SkillData> mSkillPrototype;
 
 	// The hub's badges: set by the check replies; shoot and visit belong to events outside these files.
 	public bool hasShakeTime;
@@ -43,6 +53,36 @@ public class GameData
 	public ActivityManager currentActivityMgr;
 
 	private Dictionary<int, EventWithNoArgs> events = new Dictionary<int, EventWithNoArgs>();
+
+	/// <summary>
+	/// The heroes' prototypes, read once from the config.
+	/// </summary>
+	public List<HeroData> heroPrototype
+	{
+		get
+		{
+			if (mHeroPrototype == null)
+			{
+				mHeroPrototype = HeroPrototype.loadHeroPrototype();
+			}
+			return mHeroPrototype;
+		}
+	}
+
+	/// <summary>
+	/// The skills' prototypes, read once from the config.
+	/// </summary>
+	public List<SkillData> skillPrototype
+	{
+		get
+		{
+			if (mSkillPrototype == null)
+			{
+				mSkillPrototype = SkillPrototype.loadSkillPrototype();
+			}
+			return mSkillPrototype;
+		}
+	}
 
 	public static GameData singleTon()
 	{

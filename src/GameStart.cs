@@ -33,5 +33,6 @@ public class GameStart : MonoBehaviour
 		}
 		ActivityGoldTreeCheckDataHandler.requestActivityGoldTreeCheckData();
 		ActivityDeclareWarCheckDataHandler.requestActivityDeclareWarCheckData();
+		ActivityCookCheckDataHandler.requestActivityCookCheckData();
 	}
 }

@@ -32,6 +32,13 @@ public class NetworkManager : MonoBehaviour, SocketClassListener
 		{ CommandName.ActivityGoldTreeExecuteData, new ActivityGoldTreeExecuteDataHandler() },
 		{ CommandName.ActivityDeclareWarCheckData, new ActivityDeclareWarCheckDataHandler() },
 		{ CommandName.ActivityDeclareWarExecuteData, new ActivityDeclareWarExecuteDataHandler() },
+		{ CommandName.ActivityCookCheckData, new ActivityCookCheckDataHandler() },
+		{ CommandName.ActivityCookExecuteData, new ActivityCookExecuteDataHandler() },
+		{ CommandName.ActivityDemandCheckData, new ActivityDemandCheckDataHandler() },
+		{ CommandName.ActivityDemandResultData, new ActivityDemandResultDataHandler() },
+		{ CommandName.ActivityDemandExecuteData, new ActivityDemandExecuteDataHandler() },
+		{ CommandName.ActivityMarryCheckData, new ActivityMarryCheckDataHandler() },
+		{ CommandName.ActivityMarryExecuteData, new ActivityMarryExecuteDataHandler() },
 	};
 
 	private SocketClass socket;

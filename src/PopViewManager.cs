@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -28,6 +29,13 @@ public class PopViewManager
 	public static BaseView showError(bool pIsError, string pMessage, bool pHasCancel, bool pHasConfirm)
 	{
 		return showTip(pMessage, pIsError ? Color.red : Color.white);
+	}
+
+	public static View_SkillMultipleChoose openView_SkillMultipleChoose(List<long> pChoosedIds, int pMax)
+	{
+		View_SkillMultipleChoose tView = NGUITools.AddChild(uiRoot, Resources.Load("View_UI/View_SkillMultipleChoose") as GameObject).GetComponent<View_SkillMultipleChoose>();
+		tView.initView(pChoosedIds, pMax);
+		return tView;
 	}
 
 	private static BaseView showTip(string pText, Color pColor)

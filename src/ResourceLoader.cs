@@ -9,4 +9,9 @@ public class ResourceLoader
 	{
 		return Resources.Load<Material>("Character/Materials/" + pName);
 	}
+
+	public static UIAtlas loadAtlasByItemType(ItemType pType)
+	{
+		return Resources.Load<UIAtlas>("Atlas/" + pType);
+	}
 }

@@ -15,4 +15,9 @@ public class SoundManager : MonoBehaviour
 	{
 		GetComponent<AudioSource>().PlayOneShot(Resources.Load<AudioClip>("Sound/Skill/" + pSkillID));
 	}
+
+	public void playSystemSound(SystemSoundType pType)
+	{
+		GetComponent<AudioSource>().PlayOneShot(Resources.Load<AudioClip>("Sound/System/" + pType));
+	}
 }

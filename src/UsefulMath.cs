@@ -4,6 +4,14 @@ using UnityEngine;
 public class UsefulMath
 {
 	/// <summary>
+	/// pColor with its red, green and blue scaled by pFactor, for a darker or lighter shade.
+	/// </summary>
+	public static Color getColorByFactor(Color pColor, float pFactor)
+	{
+		return new Color(pColor.r * pFactor, pColor.g * pFactor, pColor.b * pFactor, pColor.a);
+	}
+
+	/// <summary>
 	/// Signed degrees from pFrom to pTo about pAxis, both taken in the plane across pAxis; positive
 	/// turns as Unity turns about that axis.
 	/// </summary>

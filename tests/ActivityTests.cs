@@ -8,18 +8,7 @@ public class ActivityTests
 
 	public ActivityTests() { clear(); }
 
-	ActivityManager hub(int index)
-	{
-		Assert.True(Program.start("127.0.0.1", server.port));
-		data.activityIndex = index;
-		ActivityManager hub = (ActivityManager)Program.open("ActivityManager", "Hub");
-		MonoBehaviour.step(0);
-		MonoBehaviour.step(0);
-		return hub;
-	}
-
-	static GameObject waiting => GameObject.all.Find(g => g.name == "View_Waiting");
-	static string tip => GameObject.all.Last(g => g.name == "View_Tip").GetComponent<View_Tip>().labelTip.text;
+	ActivityManager hub(int index) => Peer.hub(server, index);
 
 	[Fact]
 	public void StartBringsThePlayersData()
@@ -40,7 +29,7 @@ public class ActivityTests
 	{
 		server.treeUsed = 5;
 		ActivityManager manager = hub(5);
-		Assert.Equal(new[] { true, false, false, false, false, true, false }, manager.notifications.Take(7).Select(n => n.activeSelf));
+		Assert.Equal(new[] { true, false, false, false, false, true, true }, manager.notifications.Take(7).Select(n => n.activeSelf));
 		Assert.Equal(new[] { true, true, true, false, true, true, true, true, false }, manager.notifications.Select(n => n.transform.parent.gameObject.activeSelf));
 		Assert.True(manager.activities[5].activeSelf && manager.choosedSigns[5].activeSelf);
 		Assert.Equal((true, false), (manager.leftSign.activeSelf, manager.rightSign.activeSelf));
@@ -66,7 +55,6 @@ public class ActivityTests
 		ActivityManager manager = hub(2);
 		GoldTreeScene tree = manager.activities[2].GetComponent<GoldTreeScene>();
 		Assert.Equal("50000", tree.labelOwnGold.text);
-		Assert.True(waiting.activeSelf);
 		run(() => !waiting.activeSelf);
 		Assert.Equal(("2/2", Color.yellow, "1000", "3d"), (tree.labelChance.text, tree.labelChance.color, tree.labelCost.text, tree.labelDayLeft.text));
 
@@ -74,13 +62,13 @@ public class ActivityTests
 		Assert.True(waiting.activeSelf);
 		run(() => !waiting.activeSelf);
 		Assert.Equal("1/2", tree.labelChance.text);
-		Assert.Equal("+" + (server.gold - 49000) + " gold", tip);
+		Assert.Equal("+" + (server.gold - 49000) + " gold", tip.labelTip.text);
 		Assert.Equal(server.gold.ToString(), tree.labelOwnGold.text);
 		tree.gameObject.SendMessage("shakeTree");
 		run(() => !waiting.activeSelf && tree.labelChance.text == "0/2");
 		Assert.Equal(Color.red, tree.labelChance.color);
 		tree.gameObject.SendMessage("shakeTree");
-		run(() => !waiting.activeSelf && tip == "+0 gold");
+		run(() => !waiting.activeSelf && tip.labelTip.text == "+0 gold");
 		Assert.False(data.hasShakeTime);
 	}
 

@@ -52,6 +52,7 @@ public class NetworkTests
 		peer.stream.Write(Peer.frame("{\"cmd\":2002,\"stageID\":1}", 8));
 		Peer.run(() => listener.failed);
 		socket.close();
+		peer.close();
 	}
 
 	[Fact]
@@ -128,6 +129,8 @@ public class NetworkTests
 		peer.send("{\"cmd\":2007}", "{\"cmd\":2008}");
 		Peer.run(() => calls[8] == 2);
 		Assert.Equal(1, calls[7]);
+		peer.close();
+		Peer.run(() => !network.isConnected);
 		UnityEngine.Object.Destroy(network.gameObject);
 		MonoBehaviour.step(0);
 	}

@@ -19,6 +19,9 @@ class Peer
 	public int port => ((IPEndPoint)listener.LocalEndpoint).Port;
 	public void accept() { stream = listener.AcceptTcpClient().GetStream(); }
 
+	/// <summary>Closes this end in order, so that no collected socket resets the client's.</summary>
+	public void close() { stream.Close(); listener.Stop(); }
+
 	public static byte[] frame(string json, int length = -1)
 	{
 		byte[] data = Encoding.UTF8.GetBytes(json), head = new byte[24];
@@ -59,6 +62,20 @@ class Peer
 	}
 
 	public static T open<T>(string name) where T : Component => (T)Scene.open(typeof(T), name);
+
+	/// <summary>Starts the game on server and opens the hub on entry index, up to that screen's Start.</summary>
+	public static ActivityManager hub(GameServer server, int index)
+	{
+		Assert.True(Program.start("127.0.0.1", server.port));
+		GameData.singleTon().activityIndex = index;
+		ActivityManager hub = (ActivityManager)Program.open("ActivityManager", "Hub");
+		MonoBehaviour.step(0);
+		MonoBehaviour.step(0);
+		return hub;
+	}
+
+	public static GameObject waiting => GameObject.all.Find(g => g.name == "View_Waiting");
+	public static View_Tip tip => GameObject.all.Last(g => g.name == "View_Tip").GetComponent<View_Tip>();
 
 	/// <summary>Runs frames of 1/30 s until done() holds, for at most five seconds.</summary>
 	public static void run(Func<bool> done)

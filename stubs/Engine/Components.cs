@@ -124,7 +124,7 @@ namespace UnityEngine
 
 	public class Animation : Behaviour
 	{
-		private readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+		private Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		/// <summary>
 		/// The clip last started by Play or CrossFade; a clip is one second long until set.
 		/// </summary>
@@ -142,6 +142,13 @@ namespace UnityEngine
 				}
 				return states[clipName];
 			}
+		}
+
+		internal override Component copy()
+		{
+			Animation a = (Animation)base.copy();
+			a.states = new Dictionary<string, AnimationState>();
+			return a;
 		}
 
 		public void Play(string clipName)

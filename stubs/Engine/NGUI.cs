@@ -117,3 +117,46 @@ public class Localization
 		return texts.ContainsKey(key) ? texts[key] : key;
 	}
 }
+
+/// <summary>
+/// A button's enabled state; the host's send command does the pressing.
+/// </summary>
+public class UIButtonMessage : MonoBehaviour
+{
+	public override string ToString()
+	{
+		return "UIButtonMessage " + (enabled ? "enabled" : "disabled");
+	}
+}
+
+[RequireComponent(typeof(UIButtonMessage))]
+public class UIImageButton : MonoBehaviour
+{
+	public string normalSprite;
+	public string pressedSprite;
+
+	public void setImageName(string normal, string pressed)
+	{
+		normalSprite = normal;
+		pressedSprite = pressed;
+	}
+
+	public override string ToString()
+	{
+		return "UIImageButton " + normalSprite + "/" + pressedSprite;
+	}
+}
+
+/// <summary>
+/// Moves its object to `to` (forward) or back to `from`; the move is done at once.
+/// </summary>
+public class TweenPosition : MonoBehaviour
+{
+	public Vector3 from;
+	public Vector3 to;
+
+	public void Play(bool forward)
+	{
+		transform.localPosition = forward ? to : from;
+	}
+}

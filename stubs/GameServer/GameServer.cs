@@ -11,7 +11,8 @@ using System.Text.Json.Nodes;
 public class GameServer
 {
 	private readonly TcpListener listener;
-	private readonly Random random = new Random();
+	public Random random = new Random();
+	private static readonly JsonArray heroConfig = config("Hero"), expConfig = config("Exp"), skillConfig = config("Skill");
 	public readonly int port;
 
 	// The player's state.
@@ -25,6 +26,10 @@ public class GameServer
 	public JsonArray tasks = (JsonArray)JsonNode.Parse("[{\"taskId\":1,\"name\":\"Win three battles\",\"showType\":0,\"isNew\":true},{\"taskId\":2,\"name\":\"Log in today\",\"showType\":0,\"isNew\":false},{\"taskId\":3,\"name\":\"Clear stage 5\",\"showType\":1,\"isNew\":false}]");
 	public int treeTotal = 5, treeUsed, treeCost = 1000, treeDays = 3;
 	public int warState = 1103;
+	public JsonArray wines = (JsonArray)JsonNode.Parse("[{\"wineLevel\":1,\"exp\":30},{\"wineLevel\":1,\"exp\":30},{\"wineLevel\":1,\"exp\":30},{\"wineLevel\":2,\"exp\":120}]");
+	public int demandTimes = 3, nextVipLevel = 2, nextTotalTimes = 5, demandGoldCost = 200, freeTimesLeft, multiple, bingoNumber;
+	public bool inProcess;
+	public int marryTimes = 3, nextVIP = 3, nextVipTimes = 5, allCost = 500, doubleCost = 50;
 
 	public GameServer(int port = 0)
 	{
@@ -90,6 +95,65 @@ public class GameServer
 		{
 		}
 		stream.Close();
+	}
+
+	/// <summary>
+	/// The game's config of that name, as the game ships it beside the program.
+	/// </summary>
+	private static JsonArray config(string name)
+	{
+		return (JsonArray)JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "Config", name + ".json")));
+	}
+
+	private JsonObject demandResult(int cmd)
+	{
+		return reply(cmd, ("freeTimesLeft", freeTimesLeft), ("goldCost", demandGoldCost), ("multiple", multiple), ("bingoNumber", bingoNumber), ("gainedContribution", 100 * bingoNumber), ("timesLeft", demandTimes));
+	}
+
+	/// <summary>
+	/// Feeds the hero up to mode wines of that level; he levels up while his exp passes the config's
+	/// exp for his level.
+	/// </summary>
+	private void feed(int heroId, int wineLevel, int mode)
+	{
+		JsonNode hero = heroes.FirstOrDefault(h => (int)h["heroId"] == heroId);
+		if (hero == null)
+		{
+			return;
+		}
+		int expID = (int)heroConfig.First(h => (int)h["heroId"] == heroId)["expID"];
+		foreach (JsonNode wine in wines.Where(w => (int)w["wineLevel"] == wineLevel).Take(mode).ToList())
+		{
+			wines.Remove(wine);
+			hero["exp"] = (int)hero["exp"] + (int)wine["exp"];
+		}
+		while (true)
+		{
+			JsonNode need = expConfig.FirstOrDefault(e => (int)e["expID"] == expID && (int)e["level"] == (int)hero["heroLevel"]);
+			if (need == null || (int)hero["exp"] < (int)need["exp"])
+			{
+				break;
+			}
+			hero["exp"] = (int)hero["exp"] - (int)need["exp"];
+			hero["heroLevel"] = (int)hero["heroLevel"] + 1;
+		}
+	}
+
+	/// <summary>
+	/// A guess: uses a time, takes the offered skills, charges for doubling and for card 2, and pays
+	/// their recycle SP x2 (x4 doubled) when right, as card 2 always is.
+	/// </summary>
+	private JsonObject guess(JsonObject request)
+	{
+		List<JsonNode> offered = skills.Where(s => request["skills"].AsArray().Any(id => (long)id == (long)s["id"])).ToList();
+		bool isDouble = (bool)request["isDouble"], isAll = (bool)request["isAll"];
+		bool isRight = isAll || random.Next(0, 2) == 1;
+		int sp = offered.Sum(s => (int)skillConfig.First(c => (int)c["skillID"] == (int)s["skillID"])["grades"].AsArray().First(g => (int)g["grade"] == (int)s["skillLevel"])["recycleSP"]) * (isDouble ? 4 : 2);
+		marryTimes--;
+		offered.ForEach(s => skills.Remove(s));
+		gold -= (isDouble ? doubleCost * offered.Count : 0) + (isAll ? allCost : 0);
+		skillSpoint += isRight ? sp : 0;
+		return reply(3011, ("isRight", isRight), ("gainedSP", isRight ? sp : 0));
 	}
 
 	private static JsonObject reply(int cmd, params (string key, JsonNode value)[] fields)
@@ -161,6 +225,73 @@ public class GameServer
 				warState = 1102;
 			}
 			replies.Add(reply(cmd, ("state", warState)));
+			break;
+		case 3005:
+		case 3006:
+			if (cmd == 3006)
+			{
+				feed((int)request["heroId"], (int)request["wineLevel"], (int)request["mode"]);
+			}
+			replies.Add(reply(cmd, ("wines", wines.DeepClone())));
+			if (cmd == 3006)
+			{
+				replies.AddRange(answer(new JsonObject { ["cmd"] = 1002 }));
+			}
+			break;
+		case 3007:
+			JsonObject check = inProcess ? demandResult(cmd) : reply(cmd);
+			check["timesLeft"] = demandTimes;
+			check["nextVipLevel"] = nextVipLevel;
+			check["nextTotalTimes"] = nextTotalTimes;
+			check["isInProcess"] = inProcess;
+			replies.Add(check);
+			break;
+		case 3008:
+			bool paid = false;
+			if (!inProcess && demandTimes > 0)
+			{
+				(inProcess, demandTimes, freeTimesLeft, bingoNumber) = (true, demandTimes - 1, 1, 0);
+			}
+			else if (inProcess && freeTimesLeft > 0)
+			{
+				freeTimesLeft--;
+			}
+			else if (inProcess)
+			{
+				gold -= demandGoldCost;
+				paid = true;
+			}
+			if (inProcess)
+			{
+				bingoNumber = Math.Max(bingoNumber, random.Next(0, 6));
+				multiple = random.Next(1, 4);
+			}
+			replies.Add(demandResult(cmd));
+			if (paid)
+			{
+				replies.AddRange(answer(new JsonObject { ["cmd"] = 1001 }));
+			}
+			break;
+		case 3009:
+			int gained = inProcess ? 100 * bingoNumber : 0;
+			contribution += gained * multiple;
+			inProcess = false;
+			replies.Add(reply(cmd, ("gainedContribution", gained), ("multiple", multiple), ("timesLeft", demandTimes)));
+			break;
+		case 3010:
+			replies.Add(reply(cmd, ("times", marryTimes), ("nextVIP", nextVIP), ("nextVipTimes", nextVipTimes), ("allCost", allCost), ("doubleCost", doubleCost)));
+			break;
+		case 3011:
+			if (marryTimes > 0)
+			{
+				replies.Add(guess(request));
+				replies.AddRange(answer(new JsonObject { ["cmd"] = 1005 }));
+				replies.AddRange(answer(new JsonObject { ["cmd"] = 1001 }));
+			}
+			else
+			{
+				replies.Add(reply(cmd, ("isRight", false), ("gainedSP", 0)));
+			}
 			break;
 		}
 		return replies;

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class ActivityCookCheckData
+{
+	public List<WineData> wines;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class ActivityCookExecuteData
+{
+	public List<WineData> wines;
+}

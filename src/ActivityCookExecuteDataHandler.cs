@@ -1,0 +1,25 @@
+public class ActivityCookExecuteDataHandler : BaseHandler
+{
+	public static void requestActivityCookExecuteData(int pHeroId, int pWineLevel, int pMode)
+	{
+		JSONObject tRequest = createRequest(CommandName.ActivityCookExecuteData);
+		tRequest.AddField("heroId", pHeroId);
+		tRequest.AddField("wineLevel", pWineLevel);
+		tRequest.AddField("mode", pMode);
+		NetworkManager.send(tRequest);
+	}
+
+	/// <summary>
+	/// The screen reloads its list from the check data, so the wines left are stored there too.
+	/// </summary>
+	public override void handleJson(int tCmd, string tJsonData)
+	{
+		JSONObject jSONObject = new JSONObject();
+		jSONObject.ParseJson(tJsonData);
+		ActivityCookExecuteData tData = new ActivityCookExecuteData();
+		tData.wines = ActivityDataParser.parseWines(jSONObject);
+		GameData.singleTon().activityCookExecuteData = tData;
+		ActivityCookCheckDataHandler.storeCheck(jSONObject);
+		GameData.singleTon().callEvent(tCmd);
+	}
+}

@@ -1,0 +1,7 @@
+public class ActivityDemandCheckData
+{
+	public int timesLeft;
+	public int nextVipLevel;
+	public int nextTotalTimes;
+	public bool isInProcess;
+}

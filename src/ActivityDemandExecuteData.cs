@@ -1,0 +1,6 @@
+public class ActivityDemandExecuteData
+{
+	public int gainedContribution;
+	public int multiple;
+	public int timesLeft;
+}

@@ -1,0 +1,5 @@
+public class ActivityMarryExecuteData
+{
+	public bool isRight;
+	public int gainedSP;
+}

@@ -1,0 +1,5 @@
+public class SkillGradeValue
+{
+	public int grade;
+	public int recycleSP;
+}

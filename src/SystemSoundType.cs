@@ -1,0 +1,4 @@
+public enum SystemSoundType
+{
+	System_CookFinish
+}
