@@ -1,5 +1,6 @@
 using UnityEngine;
 using static Peer;
+using static Program;
 
 public class EffectTests
 {

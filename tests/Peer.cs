@@ -55,12 +55,6 @@ class Peer
 		MonoBehaviour.step(0);
 	}
 
-	/// <summary>Runs frames of 1/30 s for that long.</summary>
-	public static void wait(float seconds)
-	{
-		for (int i = 0; i < Math.Round(seconds * 30); i++) MonoBehaviour.step(1 / 30f);
-	}
-
 	public static T open<T>(string name) where T : Component => (T)Scene.open(typeof(T), name);
 
 	/// <summary>Starts the game on server and opens the hub on entry index, up to that screen's Start.</summary>
