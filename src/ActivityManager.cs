@@ -145,9 +145,9 @@ public class ActivityManager : MonoBehaviour
     /// </summary>
     private void checkAvailable()
     {
-        // Starts one above the badge count and drops one per hidden entry. With 9 badges and a
-        // level 8 player, 10 - 2 = 8 entries remain.
-        int tNumber = notifications.Length + 1;
+        // Starts at the badge count (one entry a badge) and drops one per hidden entry. With 9
+        // badges and a level 8 player, 9 - 2 = 7 entries remain.
+        int tNumber = notifications.Length;
 
         if (GameData.singleTon().activityGoldTreeCheckData == null || GameData.singleTon().activityGoldTreeCheckData.dayLeft<=0)
         {

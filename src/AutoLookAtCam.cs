@@ -20,7 +20,7 @@ public class AutoLookAtCam : MonoBehaviour
 	
 		if(myTransform != null && camTransform != null)
 		{
-			lookPos = camTransform.position;			
+			lookPos = camTransform.position - myTransform.position;			
 			// Dropping y keeps only the horizontal direction to the camera, so turning is about
 			// the vertical axis.
 			lookPos.y = 0;

@@ -32,7 +32,7 @@ public class ActivityTests
 		Assert.Equal(new[] { true, false, false, false, false, true, true }, manager.notifications.Take(7).Select(n => n.activeSelf));
 		Assert.Equal(new[] { true, true, true, false, true, true, true, true, false }, manager.notifications.Select(n => n.transform.parent.gameObject.activeSelf));
 		Assert.True(manager.activities[5].activeSelf && manager.choosedSigns[5].activeSelf);
-		Assert.Equal((true, false), (manager.leftSign.activeSelf, manager.rightSign.activeSelf));
+		Assert.Equal((true, false, "OWTableView scroll 1 drag on"), (manager.leftSign.activeSelf, manager.rightSign.activeSelf, manager.activityTable.ToString()));
 		Assert.Equal(new Vector3(300, 0, 0), manager.notifications[4].transform.parent.localPosition);
 
 		manager.gameObject.SendMessage("chooseActivityByStr", "2");
@@ -46,6 +46,12 @@ public class ActivityTests
 		Assert.Equal(new[] { "Win three battles [FF0000]NEW", "Log in today" }, tasks.table.GetComponentsInChildren<UILabel>().Select(l => l.text));
 		manager.gameObject.SendMessage("exit");
 		Assert.Equal(("land_0", false), (Application.loadedLevelName, data.isInActivity));
+
+		(server.playerLevel, server.treeDays) = (8, 0);
+		clear();
+		manager = hub(0);
+		Assert.Equal(5, manager.notifications.Count(n => n.transform.parent.gameObject.activeSelf));
+		Assert.Equal((false, false, "OWTableView scroll 0 drag off"), (manager.leftSign.activeSelf, manager.rightSign.activeSelf, manager.activityTable.ToString()));
 	}
 
 	[Fact]
