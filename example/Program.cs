@@ -4,6 +4,7 @@
 // and show (see the README).
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -86,13 +87,13 @@ public class Program
 		start.serverPort = port;
 		startObject.SetActive(true);
 		GameData data = GameData.singleTon();
-		data.activityDeclareWarCheckData = null;
+		data.activityCookCheckData = null;
 		DateTime deadline = DateTime.Now.AddSeconds(10);
-		while (data.activityDeclareWarCheckData == null && DateTime.Now < deadline)
+		while (data.activityCookCheckData == null && DateTime.Now < deadline)
 		{
 			wait(1 / 30f);
 		}
-		return data.activityDeclareWarCheckData != null;
+		return data.activityCookCheckData != null;
 	}
 
 	/// <summary>
@@ -159,12 +160,16 @@ public class Program
 		return entries.Take(count).ToArray();
 	}
 
+	/// <summary>
+	/// Runs frames of 1/30 s, each taking its 1/30 s of real time, as Unity's player does.
+	/// </summary>
 	public static void wait(float seconds)
 	{
+		Stopwatch clock = Stopwatch.StartNew();
 		for (int i = 0; i < Math.Round(seconds * 30); i++)
 		{
 			MonoBehaviour.step(1 / 30f);
-			Thread.Sleep(2);
+			Thread.Sleep(Math.Max(0, (i + 1) * 1000 / 30 - (int)clock.ElapsedMilliseconds));
 		}
 	}
 

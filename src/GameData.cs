@@ -33,8 +33,9 @@ public class GameData
 	public ActivityMarryCheckData activityMarryCheckData;
 	public ActivityMarryExecuteData activityMarryExecuteData;
 
-	private List<HeroData> mHeroPrototype;
-	private List<SkillData> mSkillPrototype;
+	// The prototypes from the config, read once by GameStart.
+	public List<HeroData> heroPrototype;
+	public List<SkillData> skillPrototype;
 
 	// The hub's badges: set by the check replies; shoot and visit belong to events outside these files.
 	public bool hasShakeTime;
@@ -49,40 +50,9 @@ public class GameData
 	public GameManager currentGame;
 	public SoundManager currentSoundMgr;
 	public SceneManager currentSceneMgr;
-	public NetworkManager currentNetworkMgr;
 	public ActivityManager currentActivityMgr;
 
 	private Dictionary<int, EventWithNoArgs> events = new Dictionary<int, EventWithNoArgs>();
-
-	/// <summary>
-	/// The heroes' prototypes, read once from the config.
-	/// </summary>
-	public List<HeroData> heroPrototype
-	{
-		get
-		{
-			if (mHeroPrototype == null)
-			{
-				mHeroPrototype = HeroPrototype.loadHeroPrototype();
-			}
-			return mHeroPrototype;
-		}
-	}
-
-	/// <summary>
-	/// The skills' prototypes, read once from the config.
-	/// </summary>
-	public List<SkillData> skillPrototype
-	{
-		get
-		{
-			if (mSkillPrototype == null)
-			{
-				mSkillPrototype = SkillPrototype.loadSkillPrototype();
-			}
-			return mSkillPrototype;
-		}
-	}
 
 	public static GameData singleTon()
 	{

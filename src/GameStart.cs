@@ -14,10 +14,11 @@ public class GameStart : MonoBehaviour
 	{
 		new GameObject("SoundManager").AddComponent<SoundManager>();
 		GameData.singleTon().currentSceneMgr = new GameObject("SceneManager").AddComponent<SceneManager>();
+		GameData.singleTon().heroPrototype = HeroPrototype.loadHeroPrototype();
+		GameData.singleTon().skillPrototype = SkillPrototype.loadSkillPrototype();
 		NetworkManager tNetwork = new GameObject("NetworkManager").AddComponent<NetworkManager>();
 		tNetwork.serverIP = serverIP;
 		tNetwork.serverPort = serverPort;
-		GameData.singleTon().currentNetworkMgr = tNetwork;
 		StartCoroutine(requestWhenConnected(tNetwork));
 	}
 

@@ -25,6 +25,13 @@ public class HeroPrototype
 
 	public static HeroData getHeroPrototype(List<HeroData> pHeroes, int pHeroId)
 	{
-		return pHeroes.Find(tHero => tHero.heroId == pHeroId);
+		foreach (HeroData tHero in pHeroes)
+		{
+			if (tHero.heroId == pHeroId)
+			{
+				return tHero;
+			}
+		}
+		return null;
 	}
 }

@@ -7,6 +7,13 @@ public class PlayerHeroData
 	/// </summary>
 	public static PlayerHero getPlayerHeroData(List<PlayerHero> pHeroes, int pHeroId)
 	{
-		return pHeroes.Find(tHero => tHero.heroId == pHeroId);
+		foreach (PlayerHero tHero in pHeroes)
+		{
+			if (tHero.heroId == pHeroId)
+			{
+				return tHero;
+			}
+		}
+		return null;
 	}
 }

@@ -5,6 +5,13 @@ public class PlayerSkillData
 	/// </summary>
 	public static PlayerSkill getPlayerSkillData(long pId)
 	{
-		return GameData.singleTon().playerSkillData.Find(tSkill => tSkill.id == pId);
+		foreach (PlayerSkill tSkill in GameData.singleTon().playerSkillData)
+		{
+			if (tSkill.id == pId)
+			{
+				return tSkill;
+			}
+		}
+		return null;
 	}
 }

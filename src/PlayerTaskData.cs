@@ -5,6 +5,13 @@ public class PlayerTaskData
 	/// </summary>
 	public static bool hasNew(TaskShowType pType)
 	{
-		return GameData.singleTon().playerTaskData.Exists(tTask => tTask.showType == pType && tTask.isNew);
+		foreach (PlayerTask tTask in GameData.singleTon().playerTaskData)
+		{
+			if (tTask.showType == pType && tTask.isNew)
+			{
+				return true;
+			}
+		}
+		return false;
 	}
 }

@@ -30,11 +30,25 @@ public class SkillPrototype
 
 	public static SkillData getSkillPrototype(List<SkillData> pSkills, int pSkillID)
 	{
-		return pSkills.Find(tSkill => tSkill.skillID == pSkillID);
+		foreach (SkillData tSkill in pSkills)
+		{
+			if (tSkill.skillID == pSkillID)
+			{
+				return tSkill;
+			}
+		}
+		return null;
 	}
 
 	public static SkillGradeValue getSkillGradeValueByGrade(SkillData pSkill, int pGrade)
 	{
-		return pSkill.grades.Find(tGrade => tGrade.grade == pGrade);
+		foreach (SkillGradeValue tGrade in pSkill.grades)
+		{
+			if (tGrade.grade == pGrade)
+			{
+				return tGrade;
+			}
+		}
+		return null;
 	}
 }

@@ -9,8 +9,12 @@ public class View_DailyTaskList : BaseView
 
 	public void initView()
 	{
-		foreach (PlayerTask tTask in GameData.singleTon().playerTaskData.FindAll(tTask => tTask.showType == TaskShowType.dataTask))
+		foreach (PlayerTask tTask in GameData.singleTon().playerTaskData)
 		{
+			if (tTask.showType != TaskShowType.dataTask)
+			{
+				continue;
+			}
 			UILabel tLine = new GameObject("task" + tTask.taskId).AddComponent<UILabel>();
 			tLine.transform.parent = table.transform;
 			tLine.text = tTask.name + (tTask.isNew ? " [FF0000]NEW" : "");

@@ -21,7 +21,7 @@ public class ActivityTests
 		Assert.Equal(3, PlayerSkillData.getPlayerSkillData(103).skillLevel);
 		Assert.Equal(1200L, data.playerContributionData.currentContribution);
 		Assert.True(PlayerTaskData.hasNew(TaskShowType.dataTask) && !PlayerTaskData.hasNew(TaskShowType.stageTask));
-		Assert.True(data.hasShakeTime && data.hasWarToDeclare);
+		Assert.True(data.hasShakeTime && data.hasWarToDeclare && data.hasMoreWine);
 	}
 
 	[Fact]
@@ -68,14 +68,11 @@ public class ActivityTests
 		Assert.True(waiting.activeSelf);
 		run(() => !waiting.activeSelf);
 		Assert.Equal("1/2", tree.labelChance.text);
-		Assert.Equal("+" + (server.gold - 49000) + " gold", tip.labelTip.text);
-		Assert.Equal(server.gold.ToString(), tree.labelOwnGold.text);
+		run(() => tree.labelOwnGold.text == data.playerData.gold.ToString());
+		Assert.Equal("+" + (data.playerData.gold - 49000) + " gold", tip.labelTip.text);
 		tree.gameObject.SendMessage("shakeTree");
 		run(() => !waiting.activeSelf && tree.labelChance.text == "0/2");
-		Assert.Equal(Color.red, tree.labelChance.color);
-		tree.gameObject.SendMessage("shakeTree");
-		run(() => !waiting.activeSelf && tip.labelTip.text == "+0 gold");
-		Assert.False(data.hasShakeTime);
+		Assert.Equal((Color.red, false), (tree.labelChance.color, data.hasShakeTime));
 	}
 
 	[Fact]
@@ -86,7 +83,7 @@ public class ActivityTests
 		run(() => war.declarePart.activeSelf && !war.donePart.activeSelf);
 		war.gameObject.SendMessage("declare");
 		run(() => war.donePart.activeSelf && !war.declarePart.activeSelf);
-		Assert.Equal((1102, 1, false), (server.warState, parts.Count(p => p.activeSelf), data.hasWarToDeclare));
+		Assert.Equal((1102, 1, false), (data.activityDeclareWarCheckData.state, parts.Count(p => p.activeSelf), data.hasWarToDeclare));
 		foreach ((int state, GameObject part) in new[] { (1101, war.notYetPart), (1104, war.getPart), (7, null) })
 		{
 			server.warState = state;

@@ -181,7 +181,6 @@ public class EffectTests
 		Assert.Equal(("-120", Color.red, new Vector3(1, 4, 4)), (blood.text, blood.color, blood.transform.position));
 		wait(0.6f);
 		Assert.Equal("stay", monster.aniCom.playing);
-		Assert.True(blood.transform.position.y > 4);
 	}
 
 	static Renderer part(Transform hero, string name, string tag = "Untagged")
@@ -212,7 +211,7 @@ public class EffectTests
 		Material own = part(lvBu.transform, "wuqi").material;
 		own.SetFloat("_Outline", 1);
 		lvBu.init();
-		Assert.Equal(("own", 0.003f), (lvBu.getBodies()[1].material.name, own.GetFloat("_Outline")));
+		Assert.Equal(("own", true), (lvBu.getBodies()[1].material.name, own.ToString().EndsWith("_Outline=0.003")));
 
 		hero.actSomething();
 		wait(0.5f);

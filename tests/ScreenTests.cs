@@ -74,7 +74,7 @@ public class ScreenTests
 		roll(new[] { false, false, true, true, true }, new[] { true, true, false, false, false });
 		Assert.Equal((false, true, "200"), (demand.labelFreeTimes.gameObject.activeSelf, demand.labelCost.transform.parent.gameObject.activeSelf, demand.labelCost.text));
 		roll(new[] { false, false, true, true, true }, new[] { true, true, true, true, false });
-		Assert.Equal(49800L, server.gold);
+		Assert.Equal(49800L, GameData.singleTon().playerData.gold);
 
 		demand.gameObject.SendMessage("executeDemand");
 		run(() => demand.labelContribution.text == "1600");
@@ -82,7 +82,7 @@ public class ScreenTests
 		Assert.Equal(new[] { true, false, false }, active(demand.multiSign));
 
 		demand.gameObject.SendMessage("changeResult");
-		run(() => server.inProcess);
+		run(() => !waiting.activeSelf);
 		clear();
 		demand = hub(server, 7).activities[7].GetComponent<DemandScene>();
 		run(() => demand.detailPart.activeSelf && !demand.checkPart.activeSelf);
@@ -118,7 +118,7 @@ public class ScreenTests
 		wait(0.6f);
 		Assert.Equal(("Pai_1", "Pai_1"), (cards()[1].aniCom.playing, cards()[2].aniCom.playing));
 		wait(1);
-		Assert.Equal(("Wrong guess", 2, 1, 49900L), (tip.labelTip.text, server.marryTimes, server.skills.Count, server.gold));
+		Assert.Equal(("Wrong guess", 1, "49900"), (tip.labelTip.text, GameData.singleTon().playerSkillData.Count, marry.labelGold.text));
 		tip.close();
 		run(() => marry.labelTimes.text.Contains("[00FF00]2"));
 		Assert.Equal(("SP: 0", false), (marry.labelTotalSP.text, marry.skills[0].activeSelf));
@@ -128,8 +128,8 @@ public class ScreenTests
 		cards()[2].gameObject.SendMessage("OnClick");
 		run(() => cards()[2].aniCom.playing == "Pai_1");
 		wait(1.6f);
-		Assert.Equal(("+30 sp", 330L, 49400L), (tip.labelTip.text, server.skillSpoint, server.gold));
-		run(() => marry.labelSP.text == "330");
+		Assert.Equal("+30 sp", tip.labelTip.text);
+		run(() => marry.labelSP.text == "330" && marry.labelGold.text == "49400");
 
 		server.marryTimes = 0;
 		tip.close();

@@ -75,25 +75,7 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		private bool mEnabled = true;
-
-		public bool enabled
-		{
-			get { return mEnabled; }
-			set
-			{
-				if (mEnabled == value)
-				{
-					return;
-				}
-				mEnabled = value;
-				MonoBehaviour m = this as MonoBehaviour;
-				if (m != null && gameObject.activeInHierarchy && m.awoken)
-				{
-					m.call(value ? "OnEnable" : "OnDisable", null);
-				}
-			}
-		}
+		public bool enabled = true;
 	}
 
 	public class WaitForSeconds
@@ -108,7 +90,6 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		private static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		internal bool awoken;
 		private bool started;
 		private List<Routine> routines = new List<Routine>();
@@ -160,15 +141,10 @@ namespace UnityEngine
 		/// </summary>
 		internal object call(string methodName, object arg)
 		{
-			string key = GetType().FullName + "." + methodName;
-			MethodInfo method;
-			if (!methods.TryGetValue(key, out method))
+			MethodInfo method = null;
+			for (Type t = GetType(); t != null && method == null; t = t.BaseType)
 			{
-				for (Type t = GetType(); t != null && method == null; t = t.BaseType)
-				{
-					method = Array.Find(t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly), m => m.Name == methodName && m.GetParameters().Length <= 1);
-				}
-				methods[key] = method;
+				method = Array.Find(t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly), m => m.Name == methodName && m.GetParameters().Length <= 1);
 			}
 			if (method == null)
 			{

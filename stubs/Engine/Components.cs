@@ -51,7 +51,6 @@ namespace UnityEngine
 		public Color GetColor(string propertyName) { return HasProperty(propertyName) ? (Color)properties[propertyName] : new Color(0, 0, 0, 0); }
 		public void SetColor(string propertyName, Color value) { properties[propertyName] = value; }
 		public void SetFloat(string propertyName, float value) { properties[propertyName] = value; }
-		public float GetFloat(string propertyName) { return HasProperty(propertyName) ? (float)properties[propertyName] : 0f; }
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 
 		internal Material copy()

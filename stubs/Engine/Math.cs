@@ -156,8 +156,6 @@ namespace UnityEngine
 	{
 		private static System.Random generator = new System.Random();
 
-		public static int seed { set { generator = new System.Random(value); } }
-
 		/// <summary>
 		/// The int form leaves max out; the float form takes it in.
 		/// </summary>

@@ -9,8 +9,6 @@ namespace UnityEngine
 		internal static double now;
 		internal static int frameCount;
 		public static float deltaTime;
-
-		public static float time { get { return (float)now; } }
 	}
 
 	public static class Debug

@@ -261,6 +261,10 @@ public class GameServer
 				gold -= demandGoldCost;
 				paid = true;
 			}
+			else
+			{
+				(freeTimesLeft, multiple, bingoNumber) = (0, 0, 0);
+			}
 			if (inProcess)
 			{
 				bingoNumber = Math.Max(bingoNumber, random.Next(0, 6));
