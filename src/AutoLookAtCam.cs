@@ -25,7 +25,7 @@ public class AutoLookAtCam : MonoBehaviour
 			// the vertical axis.
 			lookPos.y = 0;
 			yAngel = UsefulMath.angleAroundAxis( Vector3.forward , lookPos , Vector3.up);
-			myTransform.rotation = Quaternion.Euler(myTransform.rotation.x, yAngel, myTransform.rotation.z);
+			myTransform.rotation = Quaternion.Euler(myTransform.eulerAngles.x, yAngel, myTransform.eulerAngles.z);
 		}
 		
 	}

@@ -97,6 +97,17 @@ public class SocketClass
 	/// </summary>
 	private void connectFinish(IAsyncResult ar)
 	{
+		try
+		{
+			((Socket)ar.AsyncState).EndConnect(ar);
+		}
+		catch (Exception ex)
+		{
+			Debugger.print("Err connection close :: " + ex.Message);
+			this.disconnect(this.mSocket);
+			this.mcl.failedConnection();
+			return;
+		}
 		this.mcl.finishConnection();
 	}
 	private void disconnect(Socket s)
@@ -108,6 +119,10 @@ public class SocketClass
 		if (this.mSocket != null)
 		{
 			this.mSocket.Close();
+			// The next connect makes a new socket and starts its own receive loop on a clear buffer.
+			this.mSocket = null;
+			this.isReceive = true;
+			this.reReadSet();
 		}
 	}
 	public void sendData(JSONObject jsonUrl)
@@ -187,13 +202,26 @@ public class SocketClass
 	private void sendFinish(IAsyncResult ar)
 	{
 		Socket socket = (Socket)ar.AsyncState;
-		socket.EndSend(ar);
-		// The receive loop is started once, after the first completed send; readBack re-arms it
-		// after that.
-		if (this.isReceive)
+		try
 		{
-			socket.BeginReceive(this.mReceiveData, 0, this.receiveCount(), SocketFlags.None, new AsyncCallback(this.readCallback), socket);
-			this.isReceive = false;
+			socket.EndSend(ar);
+		}
+		catch (Exception ex)
+		{
+			Debugger.print("Err send :: " + ex.Message);
+			this.disconnect(socket);
+			this.mcl.failedConnection();
+			return;
+		}
+		// The receive loop is started once, after the first completed send; readBack re-arms it
+		// after that. The lock keeps two sends that finish together from both starting it.
+		lock (this.mReceiveData)
+		{
+			if (this.isReceive)
+			{
+				socket.BeginReceive(this.mReceiveData, 0, this.receiveCount(), SocketFlags.None, new AsyncCallback(this.readCallback), socket);
+				this.isReceive = false;
+			}
 		}
 	}
 	private void reReadSet()
@@ -219,8 +247,17 @@ public class SocketClass
 	private void readCallback(IAsyncResult wait)
 	{
 		Socket socket = (Socket)wait.AsyncState;
-		int received = socket.EndReceive(wait);
-		// Zero bytes means the peer closed the connection.
+		int received = 0;
+		try
+		{
+			received = socket.EndReceive(wait);
+		}
+		catch (Exception ex)
+		{
+			Debugger.print("Err receive :: " + ex.Message);
+		}
+		// Zero bytes means the peer closed the connection; a failed receive, such as a reset,
+		// counts the same.
 		if (received <= 0)
 		{
 			this.disconnect(socket);

@@ -60,12 +60,13 @@ public class EffectTests
 		mainCamera(new Vector3(10, 5, 10));
 		AutoLookAtCam looking = open<AutoLookAtCam>("looking");
 		looking.transform.position = new Vector3(0, 0, 10);
+		looking.transform.rotation = Quaternion.Euler(30, 0, 0);
 		UIViewport viewport = open<UIViewport>("viewport");
 		viewport.sourceCamera.orthographicSize = 4;
 		viewport.topLeft.position = new Vector3(-4, 2, 0);
 		viewport.bottomRight.position = new Vector3(-2, -2, 0);
 		wait(0.1f);
-		Assert.Equal(0.7071, looking.transform.rotation.y, 3);
+		Assert.Equal(Quaternion.Euler(30, 90, 0).ToString(), looking.transform.rotation.ToString());
 		Rect rect = viewport.camera.rect;
 		Assert.Equal(new[] { 0.1, 0.25, 0.2, 0.5, 0.5 }, new double[] { rect.x, rect.y, rect.width, rect.height, viewport.camera.orthographicSize }.Select(v => Math.Round(v, 4)));
 	}

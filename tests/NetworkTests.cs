@@ -53,6 +53,36 @@ public class NetworkTests
 		Peer.run(() => listener.failed);
 		socket.close();
 		peer.close();
+
+		Peer again = null;
+		Action reconnect = () =>
+		{
+			again = new Peer();
+			listener.connected = listener.failed = false;
+			socket.connect("127.0.0.1", again.port);
+			Peer.run(() => listener.connected);
+			again.accept();
+			socket.sendData(request);
+			again.read();
+		};
+		reconnect();
+		again.stream.Write(Peer.frame("{\"cmd\":2007}").Concat(Peer.frame("{\"cmd\":2008}")[..10]).ToArray());
+		Assert.Equal("{\"cmd\":2007}", next(listener));
+		again.stream.Socket.LingerState = new System.Net.Sockets.LingerOption(true, 0);
+		again.stream.Socket.Close();
+		Peer.run(() => listener.failed);
+		socket.close();
+		reconnect();
+		again.send("{\"cmd\":2008}");
+		Assert.Equal("{\"cmd\":2008}", next(listener));
+		socket.close();
+		int port = again.port;
+		again.close();
+
+		Listener refused = new Listener();
+		new SocketClass(refused).connect("127.0.0.1", port);
+		Peer.run(() => refused.failed);
+		Assert.False(refused.connected);
 	}
 
 	[Fact]
