@@ -10,9 +10,9 @@ public class ActivityCookCheckDataHandler : BaseHandler
 	/// </summary>
 	public override void handleJson(int tCmd, string tJsonData)
 	{
-		JSONObject jSONObject = new JSONObject();
-		jSONObject.ParseJson(tJsonData);
-		storeCheck(jSONObject);
+		JSONObject jsonObject = new JSONObject();
+		jsonObject.ParseJson(tJsonData);
+		storeCheck(jsonObject);
 		GameData.singleTon().callEvent(tCmd);
 	}
 

@@ -14,12 +14,12 @@ public class ActivityCookExecuteDataHandler : BaseHandler
 	/// </summary>
 	public override void handleJson(int tCmd, string tJsonData)
 	{
-		JSONObject jSONObject = new JSONObject();
-		jSONObject.ParseJson(tJsonData);
+		JSONObject jsonObject = new JSONObject();
+		jsonObject.ParseJson(tJsonData);
 		ActivityCookExecuteData tData = new ActivityCookExecuteData();
-		tData.wines = ActivityDataParser.parseWines(jSONObject);
+		tData.wines = ActivityDataParser.parseWines(jsonObject);
 		GameData.singleTon().activityCookExecuteData = tData;
-		ActivityCookCheckDataHandler.storeCheck(jSONObject);
+		ActivityCookCheckDataHandler.storeCheck(jsonObject);
 		GameData.singleTon().callEvent(tCmd);
 	}
 }

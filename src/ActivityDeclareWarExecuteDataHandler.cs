@@ -10,10 +10,10 @@ public class ActivityDeclareWarExecuteDataHandler : BaseHandler
 	/// </summary>
 	public override void handleJson(int tCmd, string tJsonData)
 	{
-		JSONObject jSONObject = new JSONObject();
-		jSONObject.ParseJson(tJsonData);
-		GameData.singleTon().activityDeclareWarExecuteData = ActivityDataParser.parseActivityDeclareWarExecuteData(jSONObject);
-		ActivityDeclareWarCheckDataHandler.storeCheck(jSONObject);
+		JSONObject jsonObject = new JSONObject();
+		jsonObject.ParseJson(tJsonData);
+		GameData.singleTon().activityDeclareWarExecuteData = ActivityDataParser.parseActivityDeclareWarExecuteData(jsonObject);
+		ActivityDeclareWarCheckDataHandler.storeCheck(jsonObject);
 		GameData.singleTon().callEvent(tCmd);
 	}
 }

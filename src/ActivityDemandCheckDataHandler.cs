@@ -10,12 +10,12 @@ public class ActivityDemandCheckDataHandler : BaseHandler
 	/// </summary>
 	public override void handleJson(int tCmd, string tJsonData)
 	{
-		JSONObject jSONObject = new JSONObject();
-		jSONObject.ParseJson(tJsonData);
-		GameData.singleTon().activityDemandCheckData = ActivityDataParser.parseActivityDemandCheckData(jSONObject);
+		JSONObject jsonObject = new JSONObject();
+		jsonObject.ParseJson(tJsonData);
+		GameData.singleTon().activityDemandCheckData = ActivityDataParser.parseActivityDemandCheckData(jsonObject);
 		if (GameData.singleTon().activityDemandCheckData.isInProcess)
 		{
-			GameData.singleTon().activityDemandResultData = ActivityDataParser.parseActivityDemandResultData(jSONObject);
+			GameData.singleTon().activityDemandResultData = ActivityDataParser.parseActivityDemandResultData(jsonObject);
 		}
 		GameData.singleTon().callEvent(tCmd);
 	}

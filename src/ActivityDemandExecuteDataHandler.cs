@@ -10,9 +10,9 @@ public class ActivityDemandExecuteDataHandler : BaseHandler
 	/// </summary>
 	public override void handleJson(int tCmd, string tJsonData)
 	{
-		JSONObject jSONObject = new JSONObject();
-		jSONObject.ParseJson(tJsonData);
-		GameData.singleTon().activityDemandExecuteData = ActivityDataParser.parseActivityDemandExecuteData(jSONObject);
+		JSONObject jsonObject = new JSONObject();
+		jsonObject.ParseJson(tJsonData);
+		GameData.singleTon().activityDemandExecuteData = ActivityDataParser.parseActivityDemandExecuteData(jsonObject);
 		GameData.singleTon().activityDemandCheckData.timesLeft = GameData.singleTon().activityDemandExecuteData.timesLeft;
 		GameData.singleTon().callEvent(tCmd);
 	}

@@ -10,9 +10,9 @@ public class ActivityDemandResultDataHandler : BaseHandler
 	/// </summary>
 	public override void handleJson(int tCmd, string tJsonData)
 	{
-		JSONObject jSONObject = new JSONObject();
-		jSONObject.ParseJson(tJsonData);
-		GameData.singleTon().activityDemandResultData = ActivityDataParser.parseActivityDemandResultData(jSONObject);
+		JSONObject jsonObject = new JSONObject();
+		jsonObject.ParseJson(tJsonData);
+		GameData.singleTon().activityDemandResultData = ActivityDataParser.parseActivityDemandResultData(jsonObject);
 		GameData.singleTon().activityDemandCheckData.timesLeft = GameData.singleTon().activityDemandResultData.timesLeft;
 		GameData.singleTon().callEvent(tCmd);
 	}

@@ -10,10 +10,10 @@ public class ActivityGoldTreeExecuteDataHandler : BaseHandler
 	/// </summary>
 	public override void handleJson(int tCmd, string tJsonData)
 	{
-		JSONObject jSONObject = new JSONObject();
-		jSONObject.ParseJson(tJsonData);
-		GameData.singleTon().activityGoldTreeExecuteData = ActivityDataParser.parseActivityGoldTreeExecuteData(jSONObject);
-		ActivityGoldTreeCheckDataHandler.storeCheck(jSONObject);
+		JSONObject jsonObject = new JSONObject();
+		jsonObject.ParseJson(tJsonData);
+		GameData.singleTon().activityGoldTreeExecuteData = ActivityDataParser.parseActivityGoldTreeExecuteData(jsonObject);
+		ActivityGoldTreeCheckDataHandler.storeCheck(jsonObject);
 		GameData.singleTon().callEvent(tCmd);
 	}
 }

@@ -7,9 +7,9 @@ public class ActivityMarryCheckDataHandler : BaseHandler
 
 	public override void handleJson(int tCmd, string tJsonData)
 	{
-		JSONObject jSONObject = new JSONObject();
-		jSONObject.ParseJson(tJsonData);
-		GameData.singleTon().activityMarryCheckData = ActivityDataParser.parseActivityMarryCheckData(jSONObject);
+		JSONObject jsonObject = new JSONObject();
+		jsonObject.ParseJson(tJsonData);
+		GameData.singleTon().activityMarryCheckData = ActivityDataParser.parseActivityMarryCheckData(jsonObject);
 		GameData.singleTon().callEvent(tCmd);
 	}
 }

@@ -23,9 +23,9 @@ public class ActivityMarryExecuteDataHandler : BaseHandler
 
 	public override void handleJson(int tCmd, string tJsonData)
 	{
-		JSONObject jSONObject = new JSONObject();
-		jSONObject.ParseJson(tJsonData);
-		GameData.singleTon().activityMarryExecuteData = ActivityDataParser.parseActivityMarryExecuteData(jSONObject);
+		JSONObject jsonObject = new JSONObject();
+		jsonObject.ParseJson(tJsonData);
+		GameData.singleTon().activityMarryExecuteData = ActivityDataParser.parseActivityMarryExecuteData(jsonObject);
 		GameData.singleTon().callEvent(tCmd);
 	}
 }

@@ -236,32 +236,32 @@ public class JSONObject
 		{
 			if (this.jsonData[name] != null)
 			{
-				JSONObject jSONObject = new JSONObject(this.jsonData[name]);
+				JSONObject jsonObject = new JSONObject(this.jsonData[name]);
 				// LONG and DOUBLE requests widen INT values, so {"x":5} asked as DOUBLE gives d =
 				// 5.0.
 				if (type == JSONObject.Type.LONG)
 				{
-					if (type == jSONObject.type)
+					if (type == jsonObject.type)
 					{
-						return jSONObject;
+						return jsonObject;
 					}
-					if (jSONObject.type == JSONObject.Type.INT)
+					if (jsonObject.type == JSONObject.Type.INT)
 					{
-						return new JSONObject((long)jSONObject.n);
+						return new JSONObject((long)jsonObject.n);
 					}
 				}
 				else if (type == JSONObject.Type.DOUBLE)
 				{
-					if (type == jSONObject.type)
+					if (type == jsonObject.type)
 					{
-						return jSONObject;
+						return jsonObject;
 					}
-					if (jSONObject.type == JSONObject.Type.INT)
+					if (jsonObject.type == JSONObject.Type.INT)
 					{
-						return new JSONObject((double)jSONObject.n);
+						return new JSONObject((double)jsonObject.n);
 					}
 				}
-				result = jSONObject;
+				result = jsonObject;
 			}
 			else
 			{

@@ -7,9 +7,9 @@ public class StageAllStarRewardDataHandler : BaseHandler
 	/// </summary>
 	public override void handleJson(int tCmd, string tJsonData)
 	{
-		JSONObject jSONObject = new JSONObject();
-		jSONObject.ParseJson(tJsonData);
-		GameData.singleTon().stageAllStarRewardData = StageDataParser.parseStageAllStarRewardData(jSONObject);
+		JSONObject jsonObject = new JSONObject();
+		jsonObject.ParseJson(tJsonData);
+		GameData.singleTon().stageAllStarRewardData = StageDataParser.parseStageAllStarRewardData(jsonObject);
 		GameData.singleTon().callEvent(tCmd);
 	}
 }

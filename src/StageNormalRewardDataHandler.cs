@@ -7,9 +7,9 @@ public class StageNormalRewardDataHandler : BaseHandler
 	/// </summary>
 	public override void handleJson(int tCmd, string tJsonData)
 	{
-		JSONObject jSONObject = new JSONObject();
-		jSONObject.ParseJson(tJsonData);
-		GameData.singleTon().stageNormalRewardData = StageDataParser.parseStageNormalRewardData(jSONObject);
+		JSONObject jsonObject = new JSONObject();
+		jsonObject.ParseJson(tJsonData);
+		GameData.singleTon().stageNormalRewardData = StageDataParser.parseStageNormalRewardData(jsonObject);
 		GameData.singleTon().callEvent(tCmd);
 	}
 }

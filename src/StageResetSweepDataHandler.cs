@@ -7,9 +7,9 @@ public class StageResetSweepDataHandler : BaseHandler
 	/// </summary>
 	public override void handleJson(int tCmd, string tJsonData)
 	{
-		JSONObject jSONObject = new JSONObject();
-		jSONObject.ParseJson(tJsonData);
-		GameData.singleTon().stageSweepCheckData = StageDataParser.parseStageSweepCheckData(jSONObject);
+		JSONObject jsonObject = new JSONObject();
+		jsonObject.ParseJson(tJsonData);
+		GameData.singleTon().stageSweepCheckData = StageDataParser.parseStageSweepCheckData(jsonObject);
 		GameData.singleTon().callEvent(tCmd);
 	}
 }

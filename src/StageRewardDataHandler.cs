@@ -7,9 +7,9 @@ public class StageRewardDataHandler : BaseHandler
 	/// </summary>
 	public override void handleJson(int tCmd, string tJsonData)
 	{
-		JSONObject jSONObject = new JSONObject();
-		jSONObject.ParseJson(tJsonData);
-		GameData.singleTon().stageRewardData = StageDataParser.parseStageRewardData(jSONObject);
+		JSONObject jsonObject = new JSONObject();
+		jsonObject.ParseJson(tJsonData);
+		GameData.singleTon().stageRewardData = StageDataParser.parseStageRewardData(jsonObject);
 		GameData.singleTon().callEvent(tCmd);
 	}
 }

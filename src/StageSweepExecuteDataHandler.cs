@@ -8,10 +8,10 @@ public class StageSweepExecuteDataHandler : BaseHandler
 	/// </summary>
 	public override void handleJson(int tCmd, string tJsonData)
 	{
-		JSONObject jSONObject = new JSONObject();
-		jSONObject.ParseJson(tJsonData);
-		GameData.singleTon().stageSweepExecuteData = StageDataParser.parseStageSweepExecuteData(jSONObject);
-		GameData.singleTon().stageSweepCheckData = StageDataParser.parseStageSweepCheckData(jSONObject);
+		JSONObject jsonObject = new JSONObject();
+		jsonObject.ParseJson(tJsonData);
+		GameData.singleTon().stageSweepExecuteData = StageDataParser.parseStageSweepExecuteData(jsonObject);
+		GameData.singleTon().stageSweepCheckData = StageDataParser.parseStageSweepCheckData(jsonObject);
 		GameData.singleTon().callEvent(tCmd);
 	}
 }
