@@ -24,18 +24,17 @@ public class HeroStandBy : MonoBehaviour
 		// The object name must contain "_Model", otherwise IndexOf gives -1 and Substring throws;
 		// "Hero_Model" yields "Hero".
 		string modelName = base.gameObject.name.Substring(0, base.gameObject.name.IndexOf("_Model"));
-		Renderer[] componentsInChildren = base.GetComponentsInChildren<Renderer>();
-		Renderer[] array = componentsInChildren;
-		for (int i = 0; i < array.Length; i++)
+		Renderer[] renderers = base.GetComponentsInChildren<Renderer>();
+		for (int i = 0; i < renderers.Length; i++)
 		{
-			Renderer renderer = array[i];
+			Renderer renderer = renderers[i];
 			if (!renderer.tag.Equals("WeaponEffect"))
 			{
 				if (!renderer.name.Equals("shadowObject"))
 				{
 					// Renderers with a WeaponTrail, plus weapon effects and the shadow, keep their
 					// material and are left out of toonRenderers.
-					if (!(renderer.GetComponent<WeaponTrail>() != null))
+					if (renderer.GetComponent<WeaponTrail>() == null)
 					{
 						if (renderer.name.Contains("wuqi"))
 						{
@@ -59,7 +58,7 @@ public class HeroStandBy : MonoBehaviour
 				}
 			}
 		}
-		base.StartCoroutine(this.randomAction((float)UnityEngine.Random.Range(8, 16)));
+		base.StartCoroutine(this.randomAction(UnityEngine.Random.Range(8, 16)));
 	}
 	private void Update()
 	{
@@ -88,7 +87,6 @@ public class HeroStandBy : MonoBehaviour
 		yield return new WaitForSeconds(pDelayTime);
 		this.aniCom.CrossFade(this.idleName);
 		this.isPlayingAction = false;
-		yield break;
 	}
 	public List<Renderer> getBodies()
 	{
@@ -97,11 +95,10 @@ public class HeroStandBy : MonoBehaviour
 		if (this.toonRenderers == null)
 		{
 			this.toonRenderers = new List<Renderer>();
-			Renderer[] componentsInChildren = base.GetComponentsInChildren<Renderer>();
-			Renderer[] array = componentsInChildren;
-			for (int i = 0; i < array.Length; i++)
+			Renderer[] renderers = base.GetComponentsInChildren<Renderer>();
+			for (int i = 0; i < renderers.Length; i++)
 			{
-				Renderer renderer = array[i];
+				Renderer renderer = renderers[i];
 				if (renderer.name.Equals("shadowObject"))
 				{
 					continue;
@@ -132,19 +129,16 @@ public class HeroStandBy : MonoBehaviour
 		this.curAniState.weight = 1f;
 		// Reschedules itself every 8 to 15 whole seconds, because the int Range excludes the
 		// maximum.
-		base.StartCoroutine(this.randomAction((float)UnityEngine.Random.Range(8, 16)));
-		yield break;
+		base.StartCoroutine(this.randomAction(UnityEngine.Random.Range(8, 16)));
 	}
 	public void changeLayerTo(int layerIndex)
 	{
 		base.gameObject.layer = layerIndex;
 		// Descendants on inactive objects are not returned and keep their old layer.
-		Transform[] componentsInChildren = base.transform.GetComponentsInChildren<Transform>();
-		Transform[] array = componentsInChildren;
-		for (int i = 0; i < array.Length; i++)
+		Transform[] children = base.transform.GetComponentsInChildren<Transform>();
+		for (int i = 0; i < children.Length; i++)
 		{
-			Transform transform = array[i];
-			transform.gameObject.layer = layerIndex;
+			children[i].gameObject.layer = layerIndex;
 		}
 	}
 }

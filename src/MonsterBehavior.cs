@@ -40,16 +40,15 @@ public class MonsterBehavior : MonoBehaviour
 	{
 		yield return new WaitForSeconds(pDelay);
 		this.aniCom.CrossFade(this.stayAniamtion);
-		yield break;
 	}
 	public void attack()
 	{
 		this.playAnimation(this.attackAnimation, true);
 		GameData.singleTon().currentSoundMgr.playSkillSound(100005);
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(this.attackPrefab);
+		GameObject attackEffect = (GameObject)UnityEngine.Object.Instantiate(this.attackPrefab);
 		// Parenting with a zero local pose makes the effect follow attackTrans.
-		gameObject.transform.parent = this.attackTrans;
-		gameObject.transform.localPosition = Vector3.zero;
-		gameObject.transform.localRotation = Quaternion.identity;
+		attackEffect.transform.parent = this.attackTrans;
+		attackEffect.transform.localPosition = Vector3.zero;
+		attackEffect.transform.localRotation = Quaternion.identity;
 	}
 }
