@@ -21,8 +21,8 @@ public class SocketClass
 	public Socket mSocket;
 	private SocketClassListener mcl;
 	private bool isReceive = true;
-	private string _localIP;
-	private int _LocalPort;
+	private string _serverIP;
+	private int _serverPort;
 	private byte[] mReceiveData;
 	public static int Read_Data_Len = 0;
 	public static int Write_Data_Len;
@@ -45,10 +45,10 @@ public class SocketClass
 	{
 		this.close();
 	}
-	public void connect(string LocalIP, int LocalPort)
+	public void connect(string serverIP, int serverPort)
 	{
-		this._localIP = LocalIP;
-		this._LocalPort = LocalPort;
+		this._serverIP = serverIP;
+		this._serverPort = serverPort;
 		Debugger.print("SocketConnection");
 		try
 		{
@@ -58,8 +58,8 @@ public class SocketClass
 			}
 			// Needs a literal IP address. A hostname throws FormatException and is reported
 			// through failedConnection.
-			IPAddress address = IPAddress.Parse(LocalIP);
-			IPEndPoint remoteEP = new IPEndPoint(address, LocalPort);
+			IPAddress address = IPAddress.Parse(serverIP);
+			IPEndPoint remoteEP = new IPEndPoint(address, serverPort);
 			this.mSocket.BeginConnect(remoteEP, new AsyncCallback(this.connectFinish), this.mSocket);
 		}
 		catch (Exception ex)
@@ -79,8 +79,8 @@ public class SocketClass
 		{
 			try
 			{
-				IPAddress address = IPAddress.Parse(this._localIP);
-				IPEndPoint remoteEP = new IPEndPoint(address, this._LocalPort);
+				IPAddress address = IPAddress.Parse(this._serverIP);
+				IPEndPoint remoteEP = new IPEndPoint(address, this._serverPort);
 				this.mSocket.BeginConnect(remoteEP, new AsyncCallback(this.connectFinish), this.mSocket);
 			}
 			catch (Exception ex)
@@ -137,26 +137,17 @@ public class SocketClass
 		byte[] compressedBytes = CompressionHelper.Compress(bytes);
 		int compressedLength = compressedBytes.Length;
 		ArrayList arrayList = new ArrayList();
-		byte[] head0Bytes = StreamClass.getBytes(SocketClass.HEAD0);
-		arrayList.Add(head0Bytes);
-		byte[] head1Bytes = StreamClass.getBytes(SocketClass.HEAD1);
-		arrayList.Add(head1Bytes);
-		byte[] head2Bytes = StreamClass.getBytes(SocketClass.HEAD2);
-		arrayList.Add(head2Bytes);
-		byte[] head3Bytes = StreamClass.getBytes(SocketClass.HEAD3);
-		arrayList.Add(head3Bytes);
+		arrayList.Add(StreamClass.getBytes(SocketClass.HEAD0));
+		arrayList.Add(StreamClass.getBytes(SocketClass.HEAD1));
+		arrayList.Add(StreamClass.getBytes(SocketClass.HEAD2));
+		arrayList.Add(StreamClass.getBytes(SocketClass.HEAD3));
 		// The length field counts everything after itself: long headerId, int commandId, int
 		// dataLength and the body; a 100-byte body gives 116.
-		byte[] packageLengthBytes = StreamClass.getBytes(compressedLength + 16);
-		arrayList.Add(packageLengthBytes);
-		byte[] headerIdBytes = StreamClass.getBytes(headerId);
-		arrayList.Add(headerIdBytes);
-		byte[] commandIdBytes = StreamClass.getBytes(commandId);
-		arrayList.Add(commandIdBytes);
-		byte[] dataLengthBytes = StreamClass.getBytes(compressedLength);
-		arrayList.Add(dataLengthBytes);
-		byte[] item = compressedBytes;
-		arrayList.Add(item);
+		arrayList.Add(StreamClass.getBytes(compressedLength + 16));
+		arrayList.Add(StreamClass.getBytes(headerId));
+		arrayList.Add(StreamClass.getBytes(commandId));
+		arrayList.Add(StreamClass.getBytes(compressedLength));
+		arrayList.Add(compressedBytes);
 		byte[] buffer = this.finalPackage(arrayList);
 		try
 		{
@@ -288,10 +279,10 @@ public class SocketClass
 			// receiving again.
 			if (this.callSize >= this.callMessageLength)
 			{
-				byte[] array = this.reSetData(this.callMessageLength);
-				this.parseData(array);
+				byte[] message = this.reSetData(this.callMessageLength);
+				this.parseData(message);
 				this.readBack(s);
-				SocketClass.Read_Data_Len += array.Length;
+				SocketClass.Read_Data_Len += message.Length;
 			}
 			else
 			{
@@ -358,13 +349,7 @@ public class SocketClass
 			return;
 		}
 		string text = streamClass.readUTF8(dataLength);
-		Debugger.print(string.Concat(new object[]
-		{
-			"RequestFinsh ",
-			text.Length,
-			" , result:",
-			text
-		}));
+		Debugger.print("RequestFinsh " + text.Length + " , result:" + text);
 		this.mcl.receiveJSON(text);
 	}
 }
