@@ -35,15 +35,6 @@ public class JSONObject
 	public JSONObject(JSONObject.Type t)
 	{
 		this.type = t;
-		switch (t)
-		{
-		case JSONObject.Type.ARRAY:
-			break;
-		case JSONObject.Type.OBJECT:
-			break;
-		default:
-			return;
-		}
 	}
 	/// <summary>
 	/// The checks are not exclusive, and arrays or objects built here keep type NULL.
@@ -288,7 +279,7 @@ public class JSONObject
 		}
 		if (this.ln == 0L && this.n != 0)
 		{
-			return (long)this.n;
+			return this.n;
 		}
 		return this.ln;
 	}

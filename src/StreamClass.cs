@@ -20,7 +20,7 @@ public class StreamClass
 
 	public static byte[] getBytes(int pValue)
 	{
-		return getBytes((long)pValue, 4);
+		return getBytes(pValue, 4);
 	}
 
 	public static byte[] getBytes(long pValue)
