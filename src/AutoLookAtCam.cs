@@ -6,7 +6,7 @@ public class AutoLookAtCam : MonoBehaviour
 	Transform camTransform;
 
 	Vector3 lookPos;
-	float yAngel;
+	float yAngle;
 
 	void Start () {
 	
@@ -24,8 +24,8 @@ public class AutoLookAtCam : MonoBehaviour
 			// Dropping y keeps only the horizontal direction to the camera, so turning is about
 			// the vertical axis.
 			lookPos.y = 0;
-			yAngel = UsefulMath.angleAroundAxis( Vector3.forward , lookPos , Vector3.up);
-			myTransform.rotation = Quaternion.Euler(myTransform.eulerAngles.x, yAngel, myTransform.eulerAngles.z);
+			yAngle = UsefulMath.angleAroundAxis( Vector3.forward , lookPos , Vector3.up);
+			myTransform.rotation = Quaternion.Euler(myTransform.eulerAngles.x, yAngle, myTransform.eulerAngles.z);
 		}
 		
 	}

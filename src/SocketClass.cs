@@ -26,7 +26,7 @@ public class SocketClass
 	private byte[] mReceiveData;
 	public static int Read_Data_Len = 0;
 	public static int Write_Data_Len;
-	private int callFirsh;
+	private int callFirst;
 	private int callMessageLength;
 	private int callSize;
 	/// <summary>
@@ -217,7 +217,7 @@ public class SocketClass
 	}
 	private void reReadSet()
 	{
-		this.callFirsh = 0;
+		this.callFirst = 0;
 		this.callMessageLength = 0;
 		this.callSize = 0;
 	}
@@ -235,13 +235,13 @@ public class SocketClass
 		}
 		this.callSize += size;
 	}
-	private void readCallback(IAsyncResult wait)
+	private void readCallback(IAsyncResult ar)
 	{
-		Socket socket = (Socket)wait.AsyncState;
+		Socket socket = (Socket)ar.AsyncState;
 		int received = 0;
 		try
 		{
-			received = socket.EndReceive(wait);
+			received = socket.EndReceive(ar);
 		}
 		catch (Exception ex)
 		{
@@ -317,8 +317,8 @@ public class SocketClass
 	}
 	private void readHead(byte[] reData)
 	{
-		// callFirsh latches so the header is read once per frame; reReadSet clears it.
-		if (this.callSize > 32 && this.callFirsh == 0)
+		// callFirst latches so the header is read once per frame; reReadSet clears it.
+		if (this.callSize > 32 && this.callFirst == 0)
 		{
 			StreamClass streamClass = new StreamClass(reData);
 			streamClass.readByte();
@@ -327,7 +327,7 @@ public class SocketClass
 			streamClass.readByte();
 			int bodyLength = streamClass.readInt();
 			this.callMessageLength = bodyLength + 8;
-			this.callFirsh = 1;
+			this.callFirst = 1;
 		}
 	}
 	private void parseData(byte[] b)
